@@ -29,7 +29,7 @@ public partial class MainWindow : Window
     {
         var bubble = new Border();
         bubble.Classes.Add("message-bubble");
-        // The null third argument means no condition converter is used, so each class toggles
+        // The null third argument means no anchor is given, so each class toggles
         // directly from its boolean property.
         bubble.BindClass("mine", new Binding("IsMine"), null);
         bubble.BindClass("pending", new Binding("IsPending"), null);
